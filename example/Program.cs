@@ -37,7 +37,7 @@ Console.WriteLine($"Paused: {pause.pauseMenu.activeSelf}");
 pause.PauseAc();
 Console.WriteLine($"Paused: {pause.pauseMenu.activeSelf}");
 
-carpma.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = engel });
+Carp();
 Console.WriteLine($"Crash: FailedCube at {carpma.FailedCube.transform.position}, lose panel {carpma.KaybettinPanel.activeSelf}, reklam {PlayerPrefs.GetInt("reklam")}");
 for (int i = 0; i < 5; i++) Engine.Frame();
 Console.WriteLine($"After 0.5 s: lose panel {carpma.KaybettinPanel.activeSelf}");
@@ -45,7 +45,7 @@ Console.WriteLine($"After 0.5 s: lose panel {carpma.KaybettinPanel.activeSelf}")
 Yukle(1);
 Console.WriteLine($"Replay: level {carpma.kacinciLevel}, lose panel {carpma.KaybettinPanel.activeSelf}");
 
-carpma.gameObject.SendMessage("OnTriggerEnter", finish);
+Bitir();
 Console.WriteLine($"Finish: win panel {carpma.KazandınPanel.activeSelf}, ensonlevel {PlayerPrefs.GetInt("ensonlevel")}, reklam {PlayerPrefs.GetInt("reklam")}");
 
 Yukle(0);

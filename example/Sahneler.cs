@@ -100,6 +100,10 @@ public static class Sahneler
         ButonlarEkle();
     }
 
+    // The car hits the obstacle, or drives through the finish.
+    public static void Carp() => carpma.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = engel });
+    public static void Bitir() => carpma.gameObject.SendMessage("OnTriggerEnter", finish);
+
     // Clicks a TekrarOyna button and runs frames until the scene has loaded and started; returns the bar's values.
     public static List<float> Yukle(int sahne)
     {

@@ -28,9 +28,6 @@ public class Tests
         return yazi.ToString();
     }
 
-    static void Carp() => carpma.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = engel });
-    static void Bitir() => carpma.gameObject.SendMessage("OnTriggerEnter", finish);
-
     [Fact]
     public void LevelSelectPanel()
     {
