@@ -9,10 +9,11 @@ public class PaintKod : MonoBehaviour {
 
 	void Start () {
 
-        // r1 is applied only until a colour has been picked. After that, Start leaves the material
-        // as it is.
+        // r1 is applied only until a colour has been picked. After that, Start applies the saved colour.
         if (PlayerPrefs.GetInt("ilkBoya") == 0)
             mat.color = r1;
+        else
+            mat.color = new Color(PlayerPrefs.GetFloat("boyaR", mat.color.r), PlayerPrefs.GetFloat("boyaG", mat.color.g), PlayerPrefs.GetFloat("boyaB", mat.color.b));
 	}
 
 	public void Renklendir (int i) {
@@ -52,5 +53,8 @@ public class PaintKod : MonoBehaviour {
         au.PlayOneShot( paintSound);
 
         PlayerPrefs.SetInt("ilkBoya", 1);
+        PlayerPrefs.SetFloat("boyaR", mat.color.r);
+        PlayerPrefs.SetFloat("boyaG", mat.color.g);
+        PlayerPrefs.SetFloat("boyaB", mat.color.b);
 	}
 }

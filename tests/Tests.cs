@@ -217,6 +217,12 @@ public class Tests
         Application.LoadLevel(0);
         Engine.Frame();
         Assert.Equal(paint.r3, paint.mat.color);
+
+        // A relaunched build starts from the asset's own colour.
+        paint.mat.color = default;
+        Application.LoadLevel(0);
+        Engine.Frame();
+        Assert.Equal(paint.r3, paint.mat.color);
     }
 
     [Fact]

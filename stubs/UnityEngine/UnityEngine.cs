@@ -125,7 +125,7 @@ namespace UnityEngine
     {
         static Dictionary<string, object> prefs = new();
         public static int GetInt(string key) => prefs.GetValueOrDefault(key) is int i ? i : 0;
-        public static float GetFloat(string key) => prefs.GetValueOrDefault(key) is float f ? f : 0;
+        public static float GetFloat(string key, float defaultValue = 0) => prefs.GetValueOrDefault(key) is float f ? f : defaultValue;
         public static void SetInt(string key, int value) => prefs[key] = value;
         public static void SetFloat(string key, float value) => prefs[key] = value;
         public static void DeleteAll() => prefs.Clear();
