@@ -14,8 +14,7 @@ public class Butonlar : MonoBehaviour {
 
     public void TekrarOyna(int sahne)
     {
-        Loading l = GetComponent<Loading>();
-        l.Load(sahne);
+        GetComponent<Loading>().Load(sahne);
     }
 
     void Start()

@@ -36,8 +36,7 @@ public class Menu : MonoBehaviour {
             SettingsPanel.SetActive(true);
         }
 
-        Settings a = GetComponent<Settings>();
-        a.nesneleriAyarla();
+        GetComponent<Settings>().nesneleriAyarla();
     }
 
     public void Rate()

@@ -53,7 +53,6 @@ public class Settings : MonoBehaviour
             PlayerPrefs.SetInt("golgeleracikmi", 0);
         }
         // Expects a Menu component on this same GameObject.
-        Menu back = GetComponent<Menu>();
-        back.SettingsAc();
+        GetComponent<Menu>().SettingsAc();
     }
 }
